@@ -167,6 +167,19 @@ public static class AppState
 	private static bool initialized = false;
 	private static MVCOM.Broker broker = null;
 	private static MessageViewer.Properties.Settings settings = null;
+
+	// The user's settings, made on first use
+	public static MessageViewer.Properties.Settings ApplicationSettings
+	{
+		get
+		{
+			if (settings == null)
+			{
+				settings = new MessageViewer.Properties.Settings();
+			}
+			return settings;
+		}
+	}
 }
 
 // This static (or module, in VB .NET terminology) class contains different
@@ -178,6 +191,14 @@ public static class ErrorLog
 	private static int errorCount;
 	static ErrorLog()
 	{
+		logFileName = Path.Combine(PathProvider.GetApplicationDataFolder(), "Errors.log");
+	}
+
+	// Appends a dated line to the log
+	public static void ReportError(string message)
+	{
+		File.AppendAllText(logFileName, DateTime.Now.ToString("u") + " " + message + Environment.NewLine);
+		errorCount++;
 	}
 }
 
