@@ -17,8 +17,8 @@ namespace MessageViewer
 		public const string Form_Evaluation_Caption = "Evaluation";
 		public const string Form_Evaluation_BtnBuy = "Buy";
 		public const string Form_Evaluation_BtnKey = "Enter Key";
-		public const string Form_Evaluation_Message1 = "{0}: {1} days of your trial period are left.";
-		public const string Form_Evaluation_Message2 = "Your trial period of {0} has expired. Please purchase the software.";
+		public const string Form_Evaluation_Message1 = "{0}: {1} days of the trial are left.";
+		public const string Form_Evaluation_Message2 = "The trial period of {0} has expired.";
 		public const string TextEnterKey = "Enter your activation key:";
 		public const string ErrInvalidKey = "This is not a valid activation key.";
 		public const string ErrUnableToActivate = "The product could not be activated.";

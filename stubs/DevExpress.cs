@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress WinForms suite, which no package registry here serves. Each class
 // derives from the WinForms class that does its work and holds only the members this program calls;
 // the types that only name an unused field are empty.
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -148,6 +149,13 @@ namespace DevExpress.XtraEditors
 		{
 			get { return AutoSize ? LabelAutoSizeMode.Horizontal : LabelAutoSizeMode.None; }
 			set { AutoSize = LabelAutoSizeMode.Horizontal == value; }
+		}
+
+		// The size that AutoSize takes holds the image as well as the text
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			Size size = base.GetPreferredSize(proposedSize);
+			return Image == null ? size : new Size(Math.Max(size.Width, Image.Width), Math.Max(size.Height, Image.Height));
 		}
 
 		public new Controls.BorderStyles BorderStyle

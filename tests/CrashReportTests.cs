@@ -74,7 +74,7 @@ public class CrashReportTests
 	public void ReportErrorAppendsADatedLine()
 	{
 		ErrorLog.ReportError("test error");
-		Assert.Equal(DateTime.Now.ToString("u").Substring(0, 10) + " ", ReadLog().Last().Substring(0, 11));
+		Assert.StartsWith(DateTime.Now.ToString("yyyy-MM-dd "), ReadLog().Last());
 		Assert.EndsWith("test error", ReadLog().Last());
 	}
 }

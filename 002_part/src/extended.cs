@@ -197,7 +197,7 @@ public static class ErrorLog
 	// Appends a dated line to the log
 	public static void ReportError(string message)
 	{
-		File.AppendAllText(logFileName, DateTime.Now.ToString("u") + " " + message + Environment.NewLine);
+		File.AppendAllText(logFileName, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + message + Environment.NewLine);
 		errorCount++;
 	}
 }
