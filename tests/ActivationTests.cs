@@ -1,5 +1,8 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using Xunit;
 
 public class ActivationTests
@@ -43,5 +46,27 @@ public class ActivationTests
 		ProductActivation activation = new ProductActivation();
 		Assert.Equal(LicenseState.NotActivated, activation.State);
 		Assert.Equal(0, activation.DaysLeft);
+	}
+
+	[Fact]
+	public void EvaluationReminderShowsTheExpiredTextAndContinues()
+	{
+		string message = null;
+		EventHandler answer = null;
+		answer = (sender, e) =>
+		{
+			EvaluationForm form = Application.OpenForms.OfType<EvaluationForm>().FirstOrDefault();
+			if (form != null && form.Visible)
+			{
+				Application.Idle -= answer;
+				message = TestHelper.Field<LabelControl>(form, "lbMessage").Text;
+				TestHelper.Field<SimpleButton>(form, "btYes2").PerformClick();
+			}
+		};
+		Application.Idle += answer;
+		EvaluationForm.ShowEvaluation();
+
+		string productName = typeof(EvaluationForm).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
+		Assert.Equal(String.Format(MessageViewer.Localizer.Form_Evaluation_Message2, productName), message);
 	}
 }
