@@ -280,13 +280,15 @@ public sealed class FileAssociationDialog : DevExpress.XtraEditors.XtraForm
 	{
 		if (!AreAssociationsSet())
 		{
-			FileAssociationDialog form = new FileAssociationDialog();
-			form.ShowDialog();
-			// Only a Yes result writes to the registry. Any other way of closing leaves the
-			// associations untouched.
-			if (DialogResult.Yes == form.DialogResult)
+			using (FileAssociationDialog form = new FileAssociationDialog())
 			{
-				RegisterAssociations();
+				form.ShowDialog();
+				// Only a Yes result writes to the registry. Any other way of closing leaves the
+				// associations untouched.
+				if (DialogResult.Yes == form.DialogResult)
+				{
+					RegisterAssociations();
+				}
 			}
 		}
 	}
