@@ -1,0 +1,167 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+// This dialog is used to remind user about the evaluation period
+// 
+public sealed class EvaluationForm : DevExpress.XtraEditors.XtraForm
+{
+	private System.ComponentModel.IContainer components;
+	private LabelControl lbUpRightCorner;
+	private SimpleButton btNo;
+	private SimpleButton btYes;
+	private SimpleButton btYes2;
+	private LabelControl lbMessage;
+	private EvaluationResult answer = EvaluationResult.Continue;
+	// Called by the framework when the form is about to be closed
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && (components != null))
+		{
+			components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
+	public EvaluationForm()
+	{
+		InitializeComponent();
+	}
+
+	void InitializeComponent()
+	{
+		this.lbUpRightCorner = new global::DevExpress.XtraEditors.LabelControl();
+		this.btNo = new global::DevExpress.XtraEditors.SimpleButton();
+		this.btYes = new global::DevExpress.XtraEditors.SimpleButton();
+		this.btYes2 = new global::DevExpress.XtraEditors.SimpleButton();
+		this.lbMessage = new global::DevExpress.XtraEditors.LabelControl();
+		this.SuspendLayout();
+		// 
+		// lbUpRightCorner
+		// 
+		this.lbUpRightCorner.Appearance.Image = ResourceProvider.GetWarningImage();
+		this.lbUpRightCorner.Appearance.Options.UseImage = true;
+		this.lbUpRightCorner.AutoSizeMode = global::DevExpress.XtraEditors.LabelAutoSizeMode.Horizontal;
+		this.lbUpRightCorner.Location = new global::System.Drawing.Point(12, 12);
+		this.lbUpRightCorner.Name = "lbUpRightCorner";
+		this.lbUpRightCorner.Size = new global::System.Drawing.Size(45, 42);
+		this.lbUpRightCorner.TabIndex = 8;
+		// 
+		// btNo
+		// 
+		this.btNo.Location = new global::System.Drawing.Point(12, 79);
+		this.btNo.Name = "btNo";
+		this.btNo.Size = new global::System.Drawing.Size(107, 23);
+		this.btNo.TabIndex = 7;
+		this.btNo.Text = "Buy";
+		this.btNo.Click += new global::System.EventHandler(this.btNo_Click);
+		// 
+		// btYes
+		// 
+		this.btYes.Location = new global::System.Drawing.Point(125, 79);
+		this.btYes.Name = "btYes";
+		this.btYes.Size = new global::System.Drawing.Size(107, 23);
+		this.btYes.TabIndex = 6;
+		this.btYes.Text = "Enter Key";
+		this.btYes.Click += new global::System.EventHandler(this.btYes_Click);
+		// 
+		// btYes2
+		// 
+		this.btYes2.Location = new global::System.Drawing.Point(238, 79);
+		this.btYes2.Name = "btYes2";
+		this.btYes2.Size = new global::System.Drawing.Size(107, 23);
+		this.btYes2.TabIndex = 5;
+		this.btYes2.Text = "Continue";
+		this.btYes2.Click += new global::System.EventHandler(this.btYes2_Click);
+		// 
+		// lbMessage
+		// 
+		this.lbMessage.AutoSizeMode = global::DevExpress.XtraEditors.LabelAutoSizeMode.None;
+		this.lbMessage.BorderStyle = global::DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+		this.lbMessage.Location = new global::System.Drawing.Point(60, 12);
+		this.lbMessage.Name = "lbMessage";
+		this.lbMessage.Size = new global::System.Drawing.Size(285, 13);
+		this.lbMessage.TabIndex = 4;
+		this.lbMessage.Text = "Your trial period has been expired. Please purchase the software.";
+		// 
+		// EvaluationForm
+		// 
+		this.AutoScaleDimensions = new global::System.Drawing.SizeF(6F, 13F);
+		this.AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
+		this.ClientSize = new global::System.Drawing.Size(360, 119);
+		this.Controls.Add(this.lbUpRightCorner);
+		this.Controls.Add(this.btNo);
+		this.Controls.Add(this.btYes);
+		this.Controls.Add(this.btYes2);
+		this.Controls.Add(this.lbMessage);
+		this.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.FixedDialog;
+		this.MaximizeBox = false;
+		this.MinimizeBox = false;
+		this.Name = "Evaluationform";
+		this.ShowIcon = false;
+		this.ShowInTaskbar = false;
+		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+		this.Text = "Evaluationform";
+		this.Load += new System.EventHandler(this.EvaluationForm_Load);
+		this.ResumeLayout(false);
+	}
+
+	public EvaluationResult GetResult()
+	{
+		return answer;
+	}
+
+	public static void ShowEvaluation()
+	{
+		SingletonForm.HideForm();
+		EvaluationForm form = new EvaluationForm();
+		form.ShowDialog();
+		// Continue, or closing the window any other way, leaves the answer at its initial
+		// Continue, so nothing further happens.
+		if (EvaluationResult.EnterKey == form.GetResult())
+		{
+			EvaluationHelper.ShowActivation();
+		}
+		else if (EvaluationResult.Buy == form.GetResult())
+		{
+			EvaluationHelper.OpenPurchasePage();
+		}
+	}
+
+	// This event is called when user clicked Continue
+	private void btYes2_Click(object sender, EventArgs e)
+	{
+		Close();
+	}
+
+	// This event is called when user clicked Enter Key
+	private void btYes_Click(object sender, EventArgs e)
+	{
+		answer = EvaluationResult.EnterKey;
+		Close();
+	}
+
+	// This event is called when user clicked Buy
+	private void btNo_Click(object sender, EventArgs e)
+	{
+		answer = EvaluationResult.Buy;
+		Close();
+	}
+
+	// This is the handler of Load event of our form
+	private void EvaluationForm_Load(object sender, EventArgs e)
+	{
+		Text = MessageViewer.Localizer.Form_Evaluation_Caption;
+		btNo.Text = MessageViewer.Localizer.Form_Evaluation_BtnBuy;
+		btYes.Text = MessageViewer.Localizer.Form_Evaluation_BtnKey;
+		btYes2.Text = MessageViewer.Localizer.CtlTextContinue;
+		// When the state is NotActivated, the message has no day count. Every other state shows
+		// the days left.
+		if (LicenseState.NotActivated == EvaluationHelper.GetLicenseState())
+		{
+			lbMessage.Text = String.Format(MessageViewer.Localizer.Form_Evaluation_Message2, Application.ProductName);
+			return;
+		}
+		lbMessage.Text = String.Format(MessageViewer.Localizer.Form_Evaluation_Message1, Application.ProductName, EvaluationHelper.GetDaysLeft());
+	}
+}
