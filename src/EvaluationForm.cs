@@ -8,9 +8,9 @@ public sealed class EvaluationForm : DevExpress.XtraEditors.XtraForm
 {
 	private System.ComponentModel.IContainer components;
 	private LabelControl lbUpRightCorner;
-	private SimpleButton btNo;
-	private SimpleButton btYes;
-	private SimpleButton btYes2;
+	private SimpleButton btBuy;
+	private SimpleButton btEnterKey;
+	private SimpleButton btContinue;
 	private LabelControl lbMessage;
 	private EvaluationResult answer = EvaluationResult.Continue;
 	// Called by the framework when the form is about to be closed
@@ -31,9 +31,9 @@ public sealed class EvaluationForm : DevExpress.XtraEditors.XtraForm
 	void InitializeComponent()
 	{
 		this.lbUpRightCorner = new global::DevExpress.XtraEditors.LabelControl();
-		this.btNo = new global::DevExpress.XtraEditors.SimpleButton();
-		this.btYes = new global::DevExpress.XtraEditors.SimpleButton();
-		this.btYes2 = new global::DevExpress.XtraEditors.SimpleButton();
+		this.btBuy = new global::DevExpress.XtraEditors.SimpleButton();
+		this.btEnterKey = new global::DevExpress.XtraEditors.SimpleButton();
+		this.btContinue = new global::DevExpress.XtraEditors.SimpleButton();
 		this.lbMessage = new global::DevExpress.XtraEditors.LabelControl();
 		this.SuspendLayout();
 		// 
@@ -47,32 +47,32 @@ public sealed class EvaluationForm : DevExpress.XtraEditors.XtraForm
 		this.lbUpRightCorner.Size = new global::System.Drawing.Size(45, 42);
 		this.lbUpRightCorner.TabIndex = 8;
 		// 
-		// btNo
+		// btBuy
 		// 
-		this.btNo.Location = new global::System.Drawing.Point(12, 79);
-		this.btNo.Name = "btNo";
-		this.btNo.Size = new global::System.Drawing.Size(107, 23);
-		this.btNo.TabIndex = 7;
-		this.btNo.Text = "Buy";
-		this.btNo.Click += new global::System.EventHandler(this.btNo_Click);
+		this.btBuy.Location = new global::System.Drawing.Point(12, 79);
+		this.btBuy.Name = "btBuy";
+		this.btBuy.Size = new global::System.Drawing.Size(107, 23);
+		this.btBuy.TabIndex = 7;
+		this.btBuy.Text = "Buy";
+		this.btBuy.Click += new global::System.EventHandler(this.btBuy_Click);
 		// 
-		// btYes
+		// btEnterKey
 		// 
-		this.btYes.Location = new global::System.Drawing.Point(125, 79);
-		this.btYes.Name = "btYes";
-		this.btYes.Size = new global::System.Drawing.Size(107, 23);
-		this.btYes.TabIndex = 6;
-		this.btYes.Text = "Enter Key";
-		this.btYes.Click += new global::System.EventHandler(this.btYes_Click);
+		this.btEnterKey.Location = new global::System.Drawing.Point(125, 79);
+		this.btEnterKey.Name = "btEnterKey";
+		this.btEnterKey.Size = new global::System.Drawing.Size(107, 23);
+		this.btEnterKey.TabIndex = 6;
+		this.btEnterKey.Text = "Enter Key";
+		this.btEnterKey.Click += new global::System.EventHandler(this.btEnterKey_Click);
 		// 
-		// btYes2
+		// btContinue
 		// 
-		this.btYes2.Location = new global::System.Drawing.Point(238, 79);
-		this.btYes2.Name = "btYes2";
-		this.btYes2.Size = new global::System.Drawing.Size(107, 23);
-		this.btYes2.TabIndex = 5;
-		this.btYes2.Text = "Continue";
-		this.btYes2.Click += new global::System.EventHandler(this.btYes2_Click);
+		this.btContinue.Location = new global::System.Drawing.Point(238, 79);
+		this.btContinue.Name = "btContinue";
+		this.btContinue.Size = new global::System.Drawing.Size(107, 23);
+		this.btContinue.TabIndex = 5;
+		this.btContinue.Text = "Continue";
+		this.btContinue.Click += new global::System.EventHandler(this.btContinue_Click);
 		// 
 		// lbMessage
 		// 
@@ -90,9 +90,9 @@ public sealed class EvaluationForm : DevExpress.XtraEditors.XtraForm
 		this.AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
 		this.ClientSize = new global::System.Drawing.Size(360, 119);
 		this.Controls.Add(this.lbUpRightCorner);
-		this.Controls.Add(this.btNo);
-		this.Controls.Add(this.btYes);
-		this.Controls.Add(this.btYes2);
+		this.Controls.Add(this.btBuy);
+		this.Controls.Add(this.btEnterKey);
+		this.Controls.Add(this.btContinue);
 		this.Controls.Add(this.lbMessage);
 		this.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.FixedDialog;
 		this.MaximizeBox = false;
@@ -129,20 +129,20 @@ public sealed class EvaluationForm : DevExpress.XtraEditors.XtraForm
 	}
 
 	// This event is called when user clicked Continue
-	private void btYes2_Click(object sender, EventArgs e)
+	private void btContinue_Click(object sender, EventArgs e)
 	{
 		Close();
 	}
 
 	// This event is called when user clicked Enter Key
-	private void btYes_Click(object sender, EventArgs e)
+	private void btEnterKey_Click(object sender, EventArgs e)
 	{
 		answer = EvaluationResult.EnterKey;
 		Close();
 	}
 
 	// This event is called when user clicked Buy
-	private void btNo_Click(object sender, EventArgs e)
+	private void btBuy_Click(object sender, EventArgs e)
 	{
 		answer = EvaluationResult.Buy;
 		Close();
@@ -152,9 +152,9 @@ public sealed class EvaluationForm : DevExpress.XtraEditors.XtraForm
 	private void EvaluationForm_Load(object sender, EventArgs e)
 	{
 		Text = MessageViewer.Localizer.Form_Evaluation_Caption;
-		btNo.Text = MessageViewer.Localizer.Form_Evaluation_BtnBuy;
-		btYes.Text = MessageViewer.Localizer.Form_Evaluation_BtnKey;
-		btYes2.Text = MessageViewer.Localizer.CtlTextContinue;
+		btBuy.Text = MessageViewer.Localizer.Form_Evaluation_BtnBuy;
+		btEnterKey.Text = MessageViewer.Localizer.Form_Evaluation_BtnKey;
+		btContinue.Text = MessageViewer.Localizer.CtlTextContinue;
 		// When the state is NotActivated, the message has no day count. Every other state shows
 		// the days left.
 		if (LicenseState.NotActivated == EvaluationHelper.GetLicenseState())

@@ -60,7 +60,7 @@ public class ActivationTests
 			{
 				Application.Idle -= answer;
 				message = TestHelper.Field<LabelControl>(form, "lbMessage").Text;
-				TestHelper.Field<SimpleButton>(form, "btYes2").PerformClick();
+				TestHelper.Field<SimpleButton>(form, "btContinue").PerformClick();
 			}
 		};
 		Application.Idle += answer;
