@@ -116,7 +116,7 @@ public sealed class FileAssociationDialog : DevExpress.XtraEditors.XtraForm
 		DialogResult = DialogResult.Yes;
 	}
 	// This is the handler of Load event of our form
-	private void RegistryAccessForm_Load(object sender, EventArgs e)
+	private void FileAssociationDialog_Load(object sender, EventArgs e)
 	{
 		Text = MessageViewer.Localizer.Form_FileAssoc_Caption;
 		lbMessage.Text = MessageViewer.Localizer.Form_FileAssoc_Question;
@@ -200,12 +200,12 @@ public sealed class FileAssociationDialog : DevExpress.XtraEditors.XtraForm
 		this.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.FixedDialog;
 		this.MaximizeBox = false;
 		this.MinimizeBox = false;
-		this.Name = "RegistryAccessForm";
+		this.Name = "FileAssociationDialog";
 		this.ShowIcon = false;
 		this.ShowInTaskbar = false;
 		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 		this.Text = "Warning";
-		this.Load += new System.EventHandler(this.RegistryAccessForm_Load);
+		this.Load += new System.EventHandler(this.FileAssociationDialog_Load);
 		((System.ComponentModel.ISupportInitialize)(this.chSkipThis.Properties)).EndInit();
 		this.ResumeLayout(false);
 	}
