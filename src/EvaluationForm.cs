@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 public sealed class EvaluationForm : DevExpress.XtraEditors.XtraForm
 {
 	private System.ComponentModel.IContainer components;
-	private LabelControl lbUpRightCorner;
+	private LabelControl lbWarningImage;
 	private SimpleButton btBuy;
 	private SimpleButton btEnterKey;
 	private SimpleButton btContinue;
@@ -30,22 +30,22 @@ public sealed class EvaluationForm : DevExpress.XtraEditors.XtraForm
 
 	void InitializeComponent()
 	{
-		this.lbUpRightCorner = new global::DevExpress.XtraEditors.LabelControl();
+		this.lbWarningImage = new global::DevExpress.XtraEditors.LabelControl();
 		this.btBuy = new global::DevExpress.XtraEditors.SimpleButton();
 		this.btEnterKey = new global::DevExpress.XtraEditors.SimpleButton();
 		this.btContinue = new global::DevExpress.XtraEditors.SimpleButton();
 		this.lbMessage = new global::DevExpress.XtraEditors.LabelControl();
 		this.SuspendLayout();
 		// 
-		// lbUpRightCorner
+		// lbWarningImage
 		// 
-		this.lbUpRightCorner.Appearance.Image = ResourceProvider.GetWarningImage();
-		this.lbUpRightCorner.Appearance.Options.UseImage = true;
-		this.lbUpRightCorner.AutoSizeMode = global::DevExpress.XtraEditors.LabelAutoSizeMode.Horizontal;
-		this.lbUpRightCorner.Location = new global::System.Drawing.Point(12, 12);
-		this.lbUpRightCorner.Name = "lbUpRightCorner";
-		this.lbUpRightCorner.Size = new global::System.Drawing.Size(45, 42);
-		this.lbUpRightCorner.TabIndex = 8;
+		this.lbWarningImage.Appearance.Image = ResourceProvider.GetWarningImage();
+		this.lbWarningImage.Appearance.Options.UseImage = true;
+		this.lbWarningImage.AutoSizeMode = global::DevExpress.XtraEditors.LabelAutoSizeMode.Horizontal;
+		this.lbWarningImage.Location = new global::System.Drawing.Point(12, 12);
+		this.lbWarningImage.Name = "lbWarningImage";
+		this.lbWarningImage.Size = new global::System.Drawing.Size(45, 42);
+		this.lbWarningImage.TabIndex = 8;
 		// 
 		// btBuy
 		// 
@@ -89,7 +89,7 @@ public sealed class EvaluationForm : DevExpress.XtraEditors.XtraForm
 		this.AutoScaleDimensions = new global::System.Drawing.SizeF(6F, 13F);
 		this.AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
 		this.ClientSize = new global::System.Drawing.Size(360, 119);
-		this.Controls.Add(this.lbUpRightCorner);
+		this.Controls.Add(this.lbWarningImage);
 		this.Controls.Add(this.btBuy);
 		this.Controls.Add(this.btEnterKey);
 		this.Controls.Add(this.btContinue);

@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 public sealed class FileAssociationDialog : DevExpress.XtraEditors.XtraForm
 {
 	private System.ComponentModel.IContainer components;
-	private LabelControl lbUpRightCorner;
+	private LabelControl lbWarningImage;
 	private SimpleButton btNo;
 	private SimpleButton btYes;
 	private LabelControl lbMessage;
@@ -128,7 +128,7 @@ public sealed class FileAssociationDialog : DevExpress.XtraEditors.XtraForm
 
 	void InitializeComponent()
 	{
-		this.lbUpRightCorner = new global::DevExpress.XtraEditors.LabelControl();
+		this.lbWarningImage = new global::DevExpress.XtraEditors.LabelControl();
 		this.btYes = new global::DevExpress.XtraEditors.SimpleButton();
 		this.btNo = new global::DevExpress.XtraEditors.SimpleButton();
 		this.lbMessage = new global::DevExpress.XtraEditors.LabelControl();
@@ -136,15 +136,15 @@ public sealed class FileAssociationDialog : DevExpress.XtraEditors.XtraForm
 		((System.ComponentModel.ISupportInitialize)(this.chSkipThis.Properties)).BeginInit();
 		this.SuspendLayout();
 		// 
-		// lbUpRightCorner
+		// lbWarningImage
 		// 
-		this.lbUpRightCorner.Appearance.Image = ResourceProvider.GetRegistryWarningImage();
-		this.lbUpRightCorner.Appearance.Options.UseImage = true;
-		this.lbUpRightCorner.AutoSizeMode = global::DevExpress.XtraEditors.LabelAutoSizeMode.Horizontal;
-		this.lbUpRightCorner.Location = new global::System.Drawing.Point(12, 12);
-		this.lbUpRightCorner.Name = "lbUpRightCorner";
-		this.lbUpRightCorner.Size = new global::System.Drawing.Size(45, 42);
-		this.lbUpRightCorner.TabIndex = 12;
+		this.lbWarningImage.Appearance.Image = ResourceProvider.GetRegistryWarningImage();
+		this.lbWarningImage.Appearance.Options.UseImage = true;
+		this.lbWarningImage.AutoSizeMode = global::DevExpress.XtraEditors.LabelAutoSizeMode.Horizontal;
+		this.lbWarningImage.Location = new global::System.Drawing.Point(12, 12);
+		this.lbWarningImage.Name = "lbWarningImage";
+		this.lbWarningImage.Size = new global::System.Drawing.Size(45, 42);
+		this.lbWarningImage.TabIndex = 12;
 		// 
 		// btYes
 		// 
@@ -193,7 +193,7 @@ public sealed class FileAssociationDialog : DevExpress.XtraEditors.XtraForm
 		this.CancelButton = this.btNo;
 		this.ClientSize = new global::System.Drawing.Size(444, 138);
 		this.Controls.Add(this.chSkipThis);
-		this.Controls.Add(this.lbUpRightCorner);
+		this.Controls.Add(this.lbWarningImage);
 		this.Controls.Add(this.btYes);
 		this.Controls.Add(this.btNo);
 		this.Controls.Add(this.lbMessage);
